@@ -524,10 +524,9 @@ public class GUIManager : MonoBehaviour
             LegendarySelectedSettings.SetActive(true);
             LegendarySettings.SetActive(false);
 
-            
+            PlayerPrefs.SetString("BattleField_GameMode",GameState.GameMode.Legendary.ToString());
 
-
-            GameState.GetInstance.currentGameMode = GameState.GameMode.Heroic.ToString();
+            GameState.GetInstance.currentGameMode = GameState.GameMode.Legendary.ToString();
 
             gameModeImage.sprite = legendarySprite;
 

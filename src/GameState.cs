@@ -25,14 +25,19 @@ public class GameState
     public string otherURL = "https://play.google.com/store/apps/dev?id=1000000000000000000";
     public string supportEmail = "support@examplegames.com";
 
-    /// <summary>
-    /// Sums the 0 to 3 stars stored per mission, under "HeroicStars1" and so on, for the current mode.
-    /// </summary>
     public int GetTotalStarsForCurrentMode()
+    {
+        return GetTotalStars(currentGameMode);
+    }
+
+    /// <summary>
+    /// Sums the 0 to 3 stars stored per mission of a mode, under "HeroicStars1" and so on.
+    /// </summary>
+    public int GetTotalStars(string mode)
     {
         int stars = 0;
         for (int mission = 1; mission <= totalMissionsHeroic; mission++)
-            stars += PlayerPrefs.GetInt(currentGameMode + "Stars" + mission, 0);
+            stars += PlayerPrefs.GetInt(mode + "Stars" + mission, 0);
         return stars;
     }
 }

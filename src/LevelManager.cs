@@ -105,11 +105,7 @@ public class LevelManager : MonoBehaviour
 
     string StarsOutOfTotal(GameState.GameMode mode)
     {
-        int missions = GameState.GetInstance.totalMissionsHeroic;
-        int stars = 0;
-        for (int mission = 1; mission <= missions; mission++)
-            stars += PlayerPrefs.GetInt(mode + "Stars" + mission, 0);
-        return stars + "/" + 3 * missions;
+        return GameState.GetInstance.GetTotalStars(mode.ToString()) + "/" + 3 * GameState.GetInstance.totalMissionsHeroic;
     }
 
     public void SwitchToHeroic()

@@ -28,12 +28,13 @@ namespace UnityEngine
             time += seconds;
             List<Tuple<MonoBehaviour, float, IEnumerator>> due = routines.FindAll(r => r.Item2 <= time);
 
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started))
+            List<MonoBehaviour> behaviours = objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started))
             {
                 behaviour.started = true;
                 Call(behaviour, "Start");
             }
-            foreach (MonoBehaviour behaviour in Behaviours())
+            foreach (MonoBehaviour behaviour in behaviours)
                 Call(behaviour, "Update");
             foreach (Tuple<MonoBehaviour, float, IEnumerator> routine in due)
             {
@@ -60,11 +61,6 @@ namespace UnityEngine
         {
             released.Add(key);
             held.UnionWith(heldKeys);
-        }
-
-        static List<MonoBehaviour> Behaviours()
-        {
-            return objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
         }
 
         internal static void Advance(MonoBehaviour owner, IEnumerator routine)

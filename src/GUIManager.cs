@@ -750,8 +750,9 @@ public class GUIManager : MonoBehaviour
             watchVideoMission.SetActive(false);
 
         // Keyboard shortcuts for testing: Ctrl+N locks missions, Shift+N unlocks the next, Shift+G
-        // buys the selected weapon, Shift+R wipes all saved data and reloads.
-        if (Input.GetKey(KeyCode.LeftControl) && Input.GetKeyUp(KeyCode.N))
+        // buys the selected weapon, Shift+R wipes all saved data and reloads. The two that lose
+        // progress work only in debug mode.
+        if (debugMode && Input.GetKey(KeyCode.LeftControl) && Input.GetKeyUp(KeyCode.N))
         {
             ForceLockAllMission();
         }
@@ -766,7 +767,7 @@ public class GUIManager : MonoBehaviour
            clickCheck.ForceBuySelectedWeapon();
         }
 
-        if (Input.GetKey(KeyCode.LeftShift) && Input.GetKeyUp(KeyCode.R))
+        if (debugMode && Input.GetKey(KeyCode.LeftShift) && Input.GetKeyUp(KeyCode.R))
         {
 
             PlayerPrefs.DeleteAll();

@@ -279,6 +279,9 @@ public class MenuTests
         Run("key N LeftShift");
         Assert.Equal(2, PlayerPrefs.GetInt("MissionsCompleted"));
         Run("key N LeftControl");
+        Assert.Equal(2, PlayerPrefs.GetInt("MissionsCompleted"));
+        Start("debugMode");
+        Run("key N LeftControl");
         Assert.Equal(1, PlayerPrefs.GetInt("MissionsCompleted"));
 
         Run("ForceUnlockAllMission");
@@ -331,6 +334,9 @@ public class MenuTests
         Assert.True(Open("languageSelectionParent"));
 
         Run("LanguageSelection.SelectLanguage English");
+        Run("key R LeftShift");
+        Assert.True(PlayerPrefs.HasKey("language"));
+        Start("debugMode");
         Run("key R LeftShift");
         Assert.False(PlayerPrefs.HasKey("language"));
         Assert.True(Open("languageSelectionParent"));

@@ -587,7 +587,7 @@ public class GUIManager : MonoBehaviour
         // The device and build details below the separator are meant to be sent with the feedback
         // so reports can be matched to a build and device.
         string body = MyEscapeURL("\n\n\n\n________" +
-                                  "" + "\n\nPlease Do Not Modify This" + "" +
+                                  "\n\nPlease Do Not Modify This" +
                                   "\n\nApp Version:" + CurrentBundleVersion.version +
                                   "\n\nApp Build Code:" + CurrentBundleCode.bundleCode +
                                   "\n\nModel: " + SystemInfo.deviceModel + 
@@ -693,7 +693,6 @@ public class GUIManager : MonoBehaviour
         mainGui.SetActive(true);
     }
 
-    private string timeString;
     /// <summary>
     /// Converts seconds to hours and minutes, dropping leftover seconds: 3725 gives "1h:2m".
     /// </summary>
@@ -704,9 +703,7 @@ public class GUIManager : MonoBehaviour
 
         int minutes = timeTkn / 60;
 
-        timeString = hours.ToString() + "h:" + minutes.ToString() + "m";
-
-        return timeString;
+        return hours.ToString() + "h:" + minutes.ToString() + "m";
     }
 
 
@@ -848,7 +845,7 @@ public class GUIManager : MonoBehaviour
                 {
                     BackFromWeapons();
                 }
-                else if (!GPGSMenuObj.activeSelf && !GPGSMenuObj.activeSelf && !socialMenuObj.activeSelf && shopGui.activeSelf && !achievementsObj.activeSelf
+                else if (!GPGSMenuObj.activeSelf && !socialMenuObj.activeSelf && shopGui.activeSelf && !achievementsObj.activeSelf
                     && !gunpannelGui.activeSelf && !quitMenuObj.activeSelf && !Settingobject.activeSelf && !mapGui.activeSelf
                     && !statsGui.activeSelf && !IAP.Instance.IAPMenuObj.activeSelf
                     && !leaderBoardMenu.activeSelf)

@@ -10,8 +10,8 @@ using static Program;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of the main menu, each on a fresh device with the menu built and run as the start
-/// does it, then the rules the jobs rest on.
+/// One test for each thing the main menu does, each on a fresh device with the menu built and run
+/// as the start does it, then the rules those rest on.
 /// </summary>
 public class MenuTests
 {
